@@ -1,0 +1,9 @@
+namespace Mitenia.Sdk.Core.Util
+{
+    public enum AlertMessageType
+    {
+        Infos,
+        Warnings,
+        Error
+    }
+}

@@ -1,0 +1,10 @@
+namespace Mitenia.Sdk.Core.Util
+{
+    public enum OperatorEnum
+    {
+        Equal,
+        GreaterThan,
+        LessThan,
+        Between
+    }
+}
