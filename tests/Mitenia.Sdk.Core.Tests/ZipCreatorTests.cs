@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using Mitenia.Sdk.Core.Util;
+using Xunit;
+namespace Mitenia.Sdk.Core.Tests
+{
+    public class ZipCreatorTests
+    {
+        [Fact]
+        public void CreatesArchiveOfNamedEntriesLeavingOutNull()
+        {
+            var zip = ZipCreator.Create(new Dictionary<string, byte[]> { ["a.txt"] = new byte[] { 1, 2, 3 }, ["b/c.bin"] = new byte[] { 9 }, ["none"] = null });
+            using var archive = new ZipArchive(new MemoryStream(zip));
+            Assert.Equal(new[] { "a.txt", "b/c.bin" }, archive.Entries.Select(e => e.FullName));
+            foreach (var (name, bytes) in new[] { ("a.txt", new byte[] { 1, 2, 3 }), ("b/c.bin", new byte[] { 9 }) })
+            {
+                using var copy = new MemoryStream();
+                archive.GetEntry(name).Open().CopyTo(copy);
+                Assert.Equal(bytes, copy.ToArray());
+            }
+        }
+    }
+}
