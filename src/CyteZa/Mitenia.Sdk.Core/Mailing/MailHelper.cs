@@ -33,6 +33,13 @@ namespace Mitenia.Sdk.Core.Mailing
                     Body = mail.Body,
                     IsBodyHtml = mail.IsBodyHtml
                 };
+                if (mail.CC != null)
+                {
+                    foreach (SMEmail item in mail.CC)
+                    {
+                        mess.CC.Add(new MailAddress(item.Adresse, item.Name));
+                    }
+                }
                 if (mail.Attachements != null)
                 {
                     foreach (string item in mail.Attachements)
@@ -58,6 +65,13 @@ namespace Mitenia.Sdk.Core.Mailing
             string body = System.Uri.EscapeDataString(mail.Body);
             string recipient = mail.To.Adresse;
             string mailto =$"mailto:{recipient}?subject={subject}&body={body}" ;
+            if (mail.CC != null)
+            {
+                foreach (SMEmail item in mail.CC)
+                {
+                    mailto+="&cc="+ System.Uri.EscapeDataString(item.Adresse ?? string.Empty) ;
+                }
+            }
             if (mail.Attachements!=null)
             {
                 foreach (string item in mail.Attachements)
