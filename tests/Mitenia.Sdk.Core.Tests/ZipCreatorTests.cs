@@ -11,14 +11,14 @@ namespace Mitenia.Sdk.Core.Tests
         [Fact]
         public void CreatesArchiveOfNamedEntriesLeavingOutNull()
         {
-            var zip = ZipCreator.Create(new Dictionary<string, byte[]> { ["a.txt"] = new byte[] { 1, 2, 3 }, ["b/c.bin"] = new byte[] { 9 }, ["none"] = null });
-            using var archive = new ZipArchive(new MemoryStream(zip));
+            var files = new Dictionary<string, byte[]> { ["a.txt"] = new byte[] { 1, 2, 3 }, ["b/c.bin"] = new byte[] { 9 }, ["none"] = null };
+            using var archive = new ZipArchive(new MemoryStream(ZipCreator.Create(files)));
             Assert.Equal(new[] { "a.txt", "b/c.bin" }, archive.Entries.Select(e => e.FullName));
-            foreach (var (name, bytes) in new[] { ("a.txt", new byte[] { 1, 2, 3 }), ("b/c.bin", new byte[] { 9 }) })
+            foreach (ZipArchiveEntry entry in archive.Entries)
             {
                 using var copy = new MemoryStream();
-                archive.GetEntry(name).Open().CopyTo(copy);
-                Assert.Equal(bytes, copy.ToArray());
+                entry.Open().CopyTo(copy);
+                Assert.Equal(files[entry.FullName], copy.ToArray());
             }
         }
     }
