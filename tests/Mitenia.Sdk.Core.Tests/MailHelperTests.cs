@@ -37,6 +37,7 @@ namespace Mitenia.Sdk.Core.Tests
             Assert.Equal(new[] { "cc@example.org" }, received.CcAddresses.Select(a => a.Address));
             Assert.Equal("Facture & reçu", received.Subject);
             Assert.Contains(received.MessageParts, p => p.HeaderData.Contains("name=facture.txt") && p.BodyData == "total 12");
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
         }
         [Fact]
         public void HandsEscapedLinkToDesktop()

@@ -8,7 +8,7 @@ namespace Mitenia.Sdk.Core.Mailing
 {
     public static class MailHelper
     {
-        public static Task Send(MiteNiaMail mail)
+        public static async Task Send(MiteNiaMail mail)
         {
             MailAddress fromAddress = new(mail.From.Adresse, mail.From.Name);
             MailAddress toAddress = new(mail.To.Adresse, mail.To.Name);
@@ -18,7 +18,7 @@ namespace Mitenia.Sdk.Core.Mailing
             }
             if (mail.SmtpInfos != null)
             {
-                SmtpClient smtp = new ()
+                using SmtpClient smtp = new ()
                 {
                     Host = mail.SmtpInfos.Host,
                     Port = mail.SmtpInfos.Port,
@@ -27,7 +27,7 @@ namespace Mitenia.Sdk.Core.Mailing
                     UseDefaultCredentials = false,
                     Credentials = new NetworkCredential(mail.SmtpInfos.Credentials.Email, mail.SmtpInfos.Credentials.Password)
                 };
-                MailMessage mess = new (fromAddress, toAddress)
+                using MailMessage mess = new (fromAddress, toAddress)
                 {
                     Subject = mail.Subject,
                     Body = mail.Body,
@@ -47,9 +47,8 @@ namespace Mitenia.Sdk.Core.Mailing
                         mess.Attachments.Add(new Attachment(item));
                     }
                 }
-                return smtp.SendMailAsync(mess);
+                await smtp.SendMailAsync(mess);
             }
-            return Task.FromResult(0);
         }
         private static bool RemoteServerCertificateValidation(
        object sender,
