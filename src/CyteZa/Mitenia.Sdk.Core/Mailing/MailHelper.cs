@@ -14,7 +14,7 @@ namespace Mitenia.Sdk.Core.Mailing
             MailAddress toAddress = new(mail.To.Adresse, mail.To.Name);
             if (mail.SmtpInfos != null && mail.SmtpInfos.EnableSsl)
             {
-                ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(RemoteServerCertificateValidation);
+                ServicePointManager.ServerCertificateValidationCallback = RemoteServerCertificateValidation;
             }
             if (mail.SmtpInfos != null)
             {
@@ -53,7 +53,7 @@ namespace Mitenia.Sdk.Core.Mailing
         private static bool RemoteServerCertificateValidation(
        object sender,
        X509Certificate certificate,
-       System.Security.Cryptography.X509Certificates.X509Chain chain,
+       X509Chain chain,
        SslPolicyErrors sslPolicyErrors)
         {
             return sslPolicyErrors == SslPolicyErrors.None;
