@@ -4,6 +4,6 @@ namespace Mitenia.Sdk.Core.Util
     {
         Later = 1,
         Same = 0,
-        Earlier = (-1)
+        Earlier = -1
     }
 }
